@@ -1,0 +1,76 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace InstallManager
+{
+    static class Program
+    {
+        [STAThread]
+        static int Main(string[] args)
+        {
+            ProcessStartInfo startInfo = new ProcessStartInfo();
+            if (args.Length > 0)
+            {
+                string s = args[0];
+                // The first argument is passed as is; only later arguments are checked for the /F1
+                // prefix, case-insensitively.
+                for (int i = 1; i < args.Length; i++)
+                {
+                    if (args[i].ToUpper().StartsWith("/F1"))
+                    {
+                        string temp = args[i];
+                        // Wraps the option value in quotes after its 3-character prefix, e.g.
+                        // /F1C:\My Files\a.txt becomes /F1"C:\My Files\a.txt", so a path with
+                        // spaces reaches the tool as one token. Assumes the value is not already
+                        // quoted.
+                        temp = temp.Insert(3, "\"");
+                        temp += "\"";
+                        s += " " + temp;
+                    }
+                    else
+                    {
+                        s += " " + args[i];
+                    }
+                }
+                startInfo.Arguments = s;
+            }
+            try
+            {
+                if (args.Length > 0)
+                {
+                    startInfo.FileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles) + "\\torneTec\\InstallationManager\\bin\\IM.exe";
+
+                    // With arguments the launcher blocks and passes the tool's exit code through
+                    // to its own caller.
+                    Process newIM = Process.Start(startInfo);
+                    newIM.WaitForExit();
+                    return (newIM.ExitCode);
+                }
+                else
+                {
+                    startInfo.FileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles) + "\\torneTec\\InstallationManager\\bin\\InstallationManager.exe";
+
+                    // The graphical tool is not awaited; 0 only means it started.
+                    Process newIM = Process.Start(startInfo);
+                    return (0);
+                }
+            }
+            catch (Exception ex)
+            {
+                // Matches the exact system message text, so on a non-English Windows the not-found
+                // case falls through to the generic error dialog.
+                if (ex.Message.Equals("The system cannot find the file specified"))
+                {
+                    MessageBox.Show("torneTec InstallationManager not found!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return 1;
+                }
+                else
+                {
+                    MessageBox.Show("Error while executing torneTec InstallationManager!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return 1;
+                }
+            }
+        }
+    }
+}
