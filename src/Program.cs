@@ -58,9 +58,7 @@ namespace InstallManager
             }
             catch (Exception ex)
             {
-                // Matches the exact system message text, so on a non-English Windows the not-found
-                // case falls through to the generic error dialog.
-                if (ex.Message.Equals("The system cannot find the file specified"))
+                if (ex is System.ComponentModel.Win32Exception win32Ex && win32Ex.NativeErrorCode == 2)
                 {
                     MessageBox.Show("torneTec InstallationManager not found!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return 1;
