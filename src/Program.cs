@@ -23,14 +23,16 @@ namespace InstallManager
                         // Wraps the option value in quotes after its 3-character prefix, e.g.
                         // /F1C:\My Files\a.txt becomes /F1"C:\My Files\a.txt", so a path with
                         // spaces reaches the tool as one token. Assumes the value is not already
-                        // quoted.
+                        // quoted. Trailing backslashes are doubled so that they don't escape the
+                        // closing quote.
                         temp = temp.Insert(3, "\"");
-                        temp += "\"";
+                        temp += new string('\\', temp.Length - temp.TrimEnd('\\').Length) + "\"";
                         s += " " + temp;
                     }
                     else
                     {
-                        s += " " + args[i];
+                        // An argument with a space is quoted the same way, so it stays one token.
+                        s += " " + (args[i].Contains(" ") ? "\"" + args[i] + new string('\\', args[i].Length - args[i].TrimEnd('\\').Length) + "\"" : args[i]);
                     }
                 }
                 startInfo.Arguments = s;
