@@ -54,7 +54,7 @@ namespace InstallManager
                     startInfo.FileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles) + "\\torneTec\\InstallationManager\\bin\\InstallationManager.exe";
 
                     // The graphical tool is not awaited; 0 only means it started.
-                    Process newIM = Process.Start(startInfo);
+                    Process.Start(startInfo);
                     return (0);
                 }
             }
